@@ -1,0 +1,85 @@
+using UnityEngine;
+using System.Collections;
+
+public enum eGUI_ITEMS_MANAGER_STATE {
+	Entering,
+	Settled,
+	Exiting,
+	Exited
+}
+
+/// <summary>
+/// Owns the GUI items under it and receives their taps. Entering and exiting each take a short
+/// moment; after exiting the manager is destroyed.
+/// </summary>
+public class GUIItemsManager : MonoBehaviour {
+	
+	public ScreenManager _screenManager;
+	public eGUI_ITEMS_MANAGER_STATE meState = eGUI_ITEMS_MANAGER_STATE.Entering;
+	
+	protected GUIItem[] mItems = new GUIItem[0];
+	private const float mTransitionTime = 0.25f;
+	
+	/// <summary>
+	/// Registers the items under this manager and starts entering.
+	/// </summary>
+	public void Init(){
+		mItems = GetComponentsInChildren<GUIItem>(true);
+		foreach(GUIItem lItem in mItems){
+			lItem.mItemsManager = this;
+		}
+		meState = eGUI_ITEMS_MANAGER_STATE.Entering;
+		StartCoroutine(enterManager());
+	}
+	
+	IEnumerator enterManager(){
+		yield return new WaitForSeconds(mTransitionTime);
+		if(meState == eGUI_ITEMS_MANAGER_STATE.Entering){
+			ManagerEntered();
+		}
+	}
+	
+	/// <summary>
+	/// Starts exiting; ManagerExited runs after the moment and the manager is then destroyed.
+	/// </summary>
+	public void closeManager(){
+		if(meState == eGUI_ITEMS_MANAGER_STATE.Exiting || meState == eGUI_ITEMS_MANAGER_STATE.Exited){
+			return;
+		}
+		meState = eGUI_ITEMS_MANAGER_STATE.Exiting;
+		StartCoroutine(exitManager());
+	}
+	
+	IEnumerator exitManager(){
+		yield return new WaitForSeconds(mTransitionTime);
+		meState = eGUI_ITEMS_MANAGER_STATE.Exited;
+		ManagerExited();
+		Destroy(gameObject);
+	}
+	
+	protected virtual void ManagerEntered(){
+		meState = eGUI_ITEMS_MANAGER_STATE.Settled;
+	}
+	
+	protected virtual void ManagerExited(){
+	}
+	
+	public virtual void OnSelectedEvent(GUIItem item){
+	}
+	
+	public void DisableAllButtons(){
+		foreach(GUIItem lItem in mItems){
+			if(lItem is GUIItemButton){
+				((GUIItemButton)lItem).setDisabled(true);
+			}
+		}
+	}
+	
+	public void EnableAllButtons(){
+		foreach(GUIItem lItem in mItems){
+			if(lItem is GUIItemButton){
+				((GUIItemButton)lItem).setDisabled(false);
+			}
+		}
+	}
+}

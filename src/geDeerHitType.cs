@@ -1,0 +1,7 @@
+/// <summary>
+/// Where a shot hit the animal.
+/// </summary>
+public enum geDeerHitType {
+	BodyShot,
+	LegShot
+}
