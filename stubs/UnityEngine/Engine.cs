@@ -28,7 +28,10 @@ namespace UnityEngine
 		internal void advance()
 		{
 			mAtEndOfFrame = false;
-			if (!mRoutine.MoveNext()) { mDone = true; return; }
+			bool lMore = false;
+			try { lMore = mRoutine.MoveNext(); }
+			catch (Exception e) { Engine.logException(e); }
+			if (!lMore) { mDone = true; return; }
 			object y = mRoutine.Current;
 			mAtEndOfFrame = y is WaitForEndOfFrame;
 			if (y is WaitForSeconds) mWaitUntil = Time.time + ((WaitForSeconds)y).mSeconds - 0.0001f;
@@ -47,14 +50,24 @@ namespace UnityEngine
 		static Dictionary<string, MethodInfo> sMethods = new Dictionary<string, MethodInfo>();
 		internal static int sNextOrder;
 
+		/// <summary>The last exception that a script threw; the engine logs it and goes on, as the engine does.</summary>
+		public static Exception lastException;
+		internal static void logException(Exception e)
+		{
+			lastException = e;
+			Console.WriteLine("Exception: " + e);
+		}
+
 		/// <summary>Every live object, for the host's screen print.</summary>
 		public static IEnumerable<GameObject> allGameObjects { get { return sGameObjects.ToArray(); } }
 
-		/// <summary>Forgets every object, so each test starts from an empty world.</summary>
+		/// <summary>Destroys every object at once, so each test starts from an empty world.</summary>
 		public static void reset()
 		{
+			foreach (GameObject go in sGameObjects.ToArray()) if (!go.mDestroyed) markDestroyed(go);
 			sGameObjects.Clear(); sBehaviours.Clear(); sCameras.Clear(); sCoroutines.Clear(); sToDestroy.Clear();
 			Time.time = 0;
+			lastException = null;
 			Input.reset();
 			Application.isQuitting = false;
 		}

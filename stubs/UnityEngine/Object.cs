@@ -201,7 +201,9 @@ namespace UnityEngine
 		internal void call(string method)
 		{
 			MethodInfo m = Engine.findMethod(GetType(), method);
-			if (m != null) m.Invoke(this, null);
+			if (m == null) return;
+			try { m.Invoke(this, null); }
+			catch (TargetInvocationException e) { Engine.logException(e.InnerException); }
 		}
 
 		public Coroutine StartCoroutine(IEnumerator routine)
