@@ -118,6 +118,12 @@ public static class Scenes
 		return b;
 	}
 
+	/// <summary>An item that can't be disabled: the scripts keep no field for it.</summary>
+	static GUIItem plain(string name, GameObject parent, float x, float y)
+	{
+		return image(name, parent, x, y).gameObject.AddComponent<GUIItem>();
+	}
+
 	static GUIText text(string name, GameObject parent, float x, float y, string value = "")
 	{
 		GUIText t = node(name, parent, x, y).AddComponent<GUIText>();
@@ -135,7 +141,7 @@ public static class Scenes
 	/// <summary>A main-menu popup, moved in and out by its own actions.</summary>
 	static GameObject popup(string name, GameObject parent, float x, float y)
 	{
-		GameObject p = node(name, parent, x, y);
+		GameObject p = node(name, parent, x, y, 5);
 		p.AddComponent<CMoveTo>();
 		p.AddComponent<CEaseExponential>();
 		p.AddComponent<CCallFunc>();
@@ -182,7 +188,7 @@ public static class Scenes
 		mm.SettingBtn = button("5_1_Setting_Button", m, 0.9f, 0.1f);
 		mm.AddRemoveBtn = button("5_2_RemoveAds_Button", m, 0.75f, 0.1f);
 		mm._AdsRemoveText = text("AdsRemoveText", m, 0.75f, 0.03f, "Remove Ads");
-		button("5_3_GameCenter_Button", m, 0.6f, 0.1f);
+		plain("5_3_GameCenter_Button", m, 0.6f, 0.1f);
 
 		string[] lGunNames = { "3_1_gun", "3_2_gun", "4_1_gun", "4_2_gun" };
 		GUIItemButton[] lGuns = new GUIItemButton[4];
@@ -200,6 +206,7 @@ public static class Scenes
 			lGuns[i] = button(lGunNames[i] + "_image", m, x, 0.6f, false, 140, 100);
 			lGuns[i].GetComponent<GUITexture>().texture = lSelection.ButtonNormalIamge[i];
 			lPlus[i] = button(lGunNames[i] + "_Magazine_Addimage", m, x + 0.06f, 0.53f, false, 40, 40);
+			lPlus[i].transform.localPosition += new Vector3(0, 0, 1);
 			mm._TotalMagazine[i] = text("Magazines" + (i + 1), m, x, 0.45f);
 			mm.mArrGunBestKills[i] = text("BestKill" + (i + 1), m, x, 0.38f);
 			if(i > 0){
@@ -229,22 +236,22 @@ public static class Scenes
 		mm.mCancelButton = button("CancelButton", p, 0.1f, -0.1f, true);
 
 		p = mm.mBuyMagazinePopUp = popup("BuyMagazinePopUp", m, 0.5f, 2f);
-		mm._TotalMagazineForSelectedGunDisply = text("MagazineCount", p, 0, 0.7f);
-		button("BuyMagazineBtn1", p, -0.3f, 0.5f, true);
-		mm.MagazineBuy2 = button("BuyMagazineBtn2", p, -0.1f, 0.5f, true);
-		mm.MagazineBuy3 = button("BuyMagazineBtn3", p, 0.1f, 0.5f, true);
-		mm.MagazineBuy4 = button("BuyMagazineBtn4", p, 0.3f, 0.5f, true);
-		mm.MagazineCloseBtn = button("CloseBuyMagazinePupUp", p, 0, 0.3f, true);
+		mm._TotalMagazineForSelectedGunDisply = text("MagazineCount", p, 0, 0.42f);
+		plain("BuyMagazineBtn1", p, -0.3f, 0.35f);
+		mm.MagazineBuy2 = button("BuyMagazineBtn2", p, -0.1f, 0.35f, true);
+		mm.MagazineBuy3 = button("BuyMagazineBtn3", p, 0.1f, 0.35f, true);
+		mm.MagazineBuy4 = button("BuyMagazineBtn4", p, 0.3f, 0.35f, true);
+		mm.MagazineCloseBtn = button("CloseBuyMagazinePupUp", p, 0.4f, 0.85f, true);
 
 		p = mm.mSettingPopUp = popup("SettingPopUp", m, 0.5f, 1.5f);
-		mm._AccelarationBtn = button("AccelarationBtn", p, -0.2f, 0.3f);
-		mm._JoisticBtn = button("JoisticBtn", p, 0.2f, 0.3f);
-		mm._AccelartionImg = image("AccelartionImg", p, -0.2f, 0.2f, 60, 30);
-		mm._JoisticImg = image("JoisticImg", p, 0.2f, 0.2f, 60, 30);
-		mm.mSFXOnBtn = button("SFXButtonOn", p, -0.2f, 0.05f).gameObject;
-		mm.mSFXOffBtn = button("SFXButtonOff", p, -0.2f, 0.05f).gameObject;
-		mm.mMusicsOnButton = button("MusicsButtonOn", p, 0.2f, 0.05f).gameObject;
-		mm.mMusicsOffButton = button("MusicsButtonOff", p, 0.2f, 0.05f).gameObject;
+		mm._AccelarationBtn = button("AccelarationBtn", p, -0.2f, 0.35f);
+		mm._JoisticBtn = button("JoisticBtn", p, 0.2f, 0.35f);
+		mm._AccelartionImg = image("AccelartionImg", p, -0.2f, 0.27f, 60, 30);
+		mm._JoisticImg = image("JoisticImg", p, 0.2f, 0.27f, 60, 30);
+		mm.mSFXOnBtn = button("SFXButtonOn", p, -0.2f, -0.1f).gameObject;
+		mm.mSFXOffBtn = button("SFXButtonOff", p, -0.2f, -0.1f).gameObject;
+		mm.mMusicsOnButton = button("MusicsButtonOn", p, 0.2f, -0.1f).gameObject;
+		mm.mMusicsOffButton = button("MusicsButtonOff", p, 0.2f, -0.1f).gameObject;
 		mm._LineBar = image("LineBar", p, 0, -0.25f, 600, 10);
 		mm._LeftLimitImg = image("LeftLimit", p, -0.4f, -0.25f, 10, 30);
 		mm._RightLimitImg = image("RightLimit", p, 0.4f, -0.25f, 10, 30);
@@ -252,11 +259,11 @@ public static class Scenes
 		mm.mColseSettingBtton = button("CloseSettingPopUp", p, 0.4f, 0.4f, true);
 
 		p = mm.mBuyCoinsPopUp = popup("BuyCoinsPopUp", m, 0.5f, 1.55f);
-		mm.CoinsBuyBtn1 = button("BuyCoinBtn1", p, -0.3f, 0, true);
-		mm.CoinsBuyBtn2 = button("BuyCoinBtn2", p, -0.1f, 0, true);
-		mm.CoinsBuyBtn3 = button("BuyCoinBtn3", p, 0.1f, 0, true);
-		button("BuyCoinBtn4", p, 0.3f, 0);
-		button("CloseBuyCoinPupUp", p, 0.4f, 0.3f);
+		mm.CoinsBuyBtn1 = button("BuyCoinBtn1", p, -0.3f, -0.15f, true);
+		mm.CoinsBuyBtn2 = button("BuyCoinBtn2", p, -0.1f, -0.15f, true);
+		mm.CoinsBuyBtn3 = button("BuyCoinBtn3", p, 0.1f, -0.15f, true);
+		plain("BuyCoinBtn4", p, 0.3f, -0.15f);
+		plain("CloseBuyCoinPupUp", p, 0.4f, 0.36f);
 
 		p = mm.mLowBalanceMsgPopUp = popup("LowBalanceMsgPopUp", m, 0.5113928f, 1.5f);
 		text("LowBalanceText", p, 0, 0.1f, "Not enough coins. Buy coins?");
@@ -316,6 +323,7 @@ public static class Scenes
 		lBody.size = new Vector3(3, 1.5f, 1);
 		n.mDuckCollider = lBody;
 		n.mYxies = new[] { 2f, 5f, 8f };
+		n.mDuckCreateBoundXaxis = 30;
 		n.DeerMaterials = new[] { mat("DuckForest"), mat("DuckSnow") };
 		n.mDuckRenderer = node("body", lAnimated).AddComponent<SkinnedMeshRenderer>();
 		n.mDuckRenderer.sharedMaterial = n.DeerMaterials[0];
@@ -368,7 +376,7 @@ public static class Scenes
 
 	static GameObject paused()
 	{
-		GameObject m = node("GamePausedItemsManager", null);
+		GameObject m = node("GamePausedItemsManager", null, 0, 0, 5);
 		m.AddComponent<GamePausedItemsManager>();
 		text("PausedTitle", m, 0.5f, 0.8f, "Paused");
 		button("ResumeButton", m, 0.5f, 0.6f);
@@ -379,7 +387,7 @@ public static class Scenes
 
 	static GameObject gameOver()
 	{
-		GameObject m = node("GameOverItemsManager", null);
+		GameObject m = node("GameOverItemsManager", null, 0, 0, 5);
 		GameOverItemsManager o = m.AddComponent<GameOverItemsManager>();
 		text("GameOverTitle", m, 0.5f, 0.85f, "Game Over");
 		o.mDucksKilledText = text("Kills", m, 0.5f, 0.7f);
@@ -392,7 +400,7 @@ public static class Scenes
 
 	static GameObject revive()
 	{
-		GameObject m = node("GameRevivePopUp", null);
+		GameObject m = node("GameRevivePopUp", null, 0, 0, 5);
 		GameReviveGUIScript r = m.AddComponent<GameReviveGUIScript>();
 		r._ReviveAmount = text("ReviveAmount", m, 0.5f, 0.7f);
 		r._TimerText = text("Timer", m, 0.5f, 0.6f);
@@ -410,7 +418,7 @@ public static class Scenes
 
 	static GameObject buyCoins()
 	{
-		GameObject m = node("BuyCoinPupUp", null);
+		GameObject m = node("BuyCoinPupUp", null, 0, 0, 5);
 		BuyCoinPupUp b = m.AddComponent<BuyCoinPupUp>();
 		b.AdsRemoveText = text("AdsRemoveText", m, 0.5f, 0.8f, "Any purchase removes the ads");
 		for(int i = 1; i <= 4; i++){
@@ -422,7 +430,7 @@ public static class Scenes
 
 	static GameObject reload()
 	{
-		GameObject m = node("RloadPopUp", null);
+		GameObject m = node("RloadPopUp", null, 0, 0, 5);
 		m.AddComponent<ReloadPopUpItemManager>();
 		text("ReloadQuestion", m, 0.5f, 0.6f, "Out of magazines. Buy more?");
 		button("YesBtn", m, 0.4f, 0.45f);
@@ -432,7 +440,7 @@ public static class Scenes
 
 	static GameObject buyMagazines()
 	{
-		GameObject m = node("BuyMagazinePupUp", null);
+		GameObject m = node("BuyMagazinePupUp", null, 0, 0, 5);
 		BuyMagazineGUIItemManagerScript b = m.AddComponent<BuyMagazineGUIItemManagerScript>();
 		b._TotalMagazineInSelectedGun = text("MagazineCount", m, 0.5f, 0.8f);
 		b._Buy1 = button("BuyMagazineBtn1", m, 0.2f, 0.6f);

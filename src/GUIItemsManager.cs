@@ -9,8 +9,9 @@ public enum eGUI_ITEMS_MANAGER_STATE {
 }
 
 /// <summary>
-/// Owns the GUI items under it and receives their taps. Entering and exiting each take a short
-/// moment; after exiting the manager is destroyed.
+/// Owns the GUI items under it and receives their taps. Its own buttons are the ones placed
+/// directly under it; the buttons of a panel under it are switched by the code that shows the
+/// panel. Entering and exiting each take a short moment; after exiting the manager is destroyed.
 /// </summary>
 public class GUIItemsManager : MonoBehaviour {
 	
@@ -68,17 +69,17 @@ public class GUIItemsManager : MonoBehaviour {
 	}
 	
 	public void DisableAllButtons(){
-		foreach(GUIItem lItem in mItems){
-			if(lItem is GUIItemButton){
-				((GUIItemButton)lItem).setDisabled(true);
-			}
-		}
+		setOwnButtonsDisabled(true);
 	}
 	
 	public void EnableAllButtons(){
+		setOwnButtonsDisabled(false);
+	}
+	
+	private void setOwnButtonsDisabled(bool disabled){
 		foreach(GUIItem lItem in mItems){
-			if(lItem is GUIItemButton){
-				((GUIItemButton)lItem).setDisabled(false);
+			if(lItem is GUIItemButton && lItem.transform.parent == transform){
+				((GUIItemButton)lItem).setDisabled(disabled);
 			}
 		}
 	}

@@ -86,6 +86,14 @@ public class CMoveTo : CAction
 		return lAction;
 	}
 
+	/// <summary>
+	/// A move in x and y; the target keeps its z.
+	/// </summary>
+	public void actionWith(GameObject target, Vector2 position, float duration)
+	{
+		actionWith(target, new Vector3(position.x, position.y, target.transform.position.z), duration);
+	}
+
 	public void actionWith(GameObject target, Vector3 position, float duration)
 	{
 		mTarget = target;

@@ -33,6 +33,15 @@ namespace UnityEngine
 		public static void Destroy(Object obj) { Engine.destroy(obj); }
 		public static void DestroyObject(Object obj) { Engine.destroy(obj); }
 
+		/// <summary>The components of that type on active objects.</summary>
+		public static T[] FindObjectsOfType<T>() where T : Component
+		{
+			List<T> lFound = new List<T>();
+			foreach (GameObject go in Engine.sGameObjects)
+				if (!go.mDestroyed && go.activeInHierarchy) lFound.AddRange(go.GetComponents<T>());
+			return lFound.ToArray();
+		}
+
 		public static Object Instantiate(Object original) { return Engine.clone((GameObject)original, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
