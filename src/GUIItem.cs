@@ -9,7 +9,7 @@ public class GUIItem : MonoBehaviour {
 	
 	public GUIItemsManager mItemsManager;
 	
-	private static float sTapTime = -1;
+	private static int sTapFrame = -1;
 	private static GUIItem sTappedItem;
 	
 	// Update is called once per frame
@@ -17,8 +17,8 @@ public class GUIItem : MonoBehaviour {
 		if(!Input.GetMouseButtonUp(0)){
 			return;
 		}
-		if(sTapTime != Time.time){
-			sTapTime = Time.time;
+		if(sTapFrame != Time.frameCount){
+			sTapFrame = Time.frameCount;
 			sTappedItem = findTappedItem();
 		}
 		if(sTappedItem == this){

@@ -40,6 +40,10 @@ public class GameOverItemsManager : GUIItemsManager {
 			mBestKillText.text = killed.ToString();
 			GameDataManager._instances.SetBestKill(killed);
 		}
+		if(killed > WeaponsManager.Instance.getCurrentWeaponBestKill())
+		{
+			WeaponsManager.Instance.setCurrentWeaponBestKill();
+		}
 		
 		// Counts game overs; at 5 a rating request is sent and the counter goes back to 0.
 		GameDataManager._instances.iRateIt++;

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 
@@ -10,6 +12,7 @@ public abstract class Play
 	{
 		Engine.reset();
 		PlayerPrefs.useFile(null);
+		UnityEngine.Random.InitState(3);
 		ExternalInterfaceHandler.Instance.answerPurchasesForTest(false);
 	}
 
@@ -20,12 +23,25 @@ public abstract class Play
 		Host.run("wait 5");
 	}
 
-	protected static void run(params string[] commands)
+	/// <summary>Starts and opens a hunt with the rifle of that menu item.</summary>
+	protected static void hunt(string rifle, params (string key, int value)[] saved)
 	{
-		foreach(string c in commands) Host.run(c);
+		start(saved);
+		run("tap " + rifle, "wait 3");
 	}
 
-	/// <summary>The text of the shown GUIText of that name.</summary>
+	/// <summary>Runs the commands and gives back what they printed.</summary>
+	protected static string run(params string[] commands)
+	{
+		TextWriter lOut = Console.Out;
+		StringWriter lCapture = new StringWriter();
+		Console.SetOut(lCapture);
+		try { foreach(string c in commands) lCapture.Write(Host.run(c)); }
+		finally { Console.SetOut(lOut); }
+		return lCapture.ToString();
+	}
+
+	/// <summary>The text of the shown GUIText of that name (the newest one).</summary>
 	protected static string text(string name)
 	{
 		return Engine.allGameObjects.Where(g => g.name == name && g.activeInHierarchy && g.GetComponent<GUIText>() != null)
@@ -37,5 +53,37 @@ public abstract class Play
 		return Engine.allGameObjects.Where(g => g.name == name && g.activeInHierarchy).Select(g => g.GetComponent<T>()).LastOrDefault(c => c != null);
 	}
 
-	protected static string screen() { return Host.show(); }
+	protected static string texture(string name) { return item<GUITexture>(name).texture.name; }
+
+	protected static string[] managers()
+	{
+		return UnityEngine.Object.FindObjectsOfType<GUIItemsManager>().Select(m => m.name).ToArray();
+	}
+
+	/// <summary>A flying duck that the sight can reach, after waiting for one if need be.</summary>
+	protected static NormalDuck reachableDuck()
+	{
+		for(int i = 0; i < 600; i++){
+			NormalDuck d = UnityEngine.Object.FindObjectsOfType<NormalDuck>().FirstOrDefault(n => n.gameObject.layer == 9 && !n.Die && Math.Abs(n.transform.position.x) < 6);
+			if(d != null) return d;
+			Engine.step();
+		}
+		return null;
+	}
+
+	/// <summary>Puts the sight on a flying duck and fires.</summary>
+	protected static NormalDuck shootDuck()
+	{
+		NormalDuck d = reachableDuck();
+		WeaponsManager.Instance.mWeaponCamera.transform.position = new Vector3(d.transform.position.x, d.transform.position.y, -10);
+		run("tap FireWeaponButtonForAccelaratoin");
+		return d;
+	}
+
+	/// <summary>Puts the sight where no duck flies and fires.</summary>
+	protected static void shootMiss()
+	{
+		WeaponsManager.Instance.mWeaponCamera.transform.position = new Vector3(0, 9, -10);
+		run("tap FireWeaponButtonForAccelaratoin", "wait 0.6");
+	}
 }

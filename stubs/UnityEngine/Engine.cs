@@ -77,6 +77,7 @@ namespace UnityEngine
 		public static void step()
 		{
 			Time.time += Time.deltaTime;
+			Time.frameCount++;
 			Input.beginFrame();
 			foreach (MonoBehaviour b in sBehaviours.ToArray())
 			{

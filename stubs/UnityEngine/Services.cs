@@ -12,6 +12,8 @@ namespace UnityEngine
 		/// <summary>Fixed step, so runs repeat exactly.</summary>
 		public static float deltaTime = 1f / 30f;
 		public static float time;
+		/// <summary>Frames run since the program started; never reset.</summary>
+		public static int frameCount;
 	}
 
 	public enum KeyCode { None, Escape, Space, R }
