@@ -53,7 +53,6 @@ public class GUIItemsManager : MonoBehaviour {
 	
 	IEnumerator exitManager(){
 		yield return new WaitForSeconds(mTransitionTime);
-		meState = eGUI_ITEMS_MANAGER_STATE.Exited;
 		ManagerExited();
 		Destroy(gameObject);
 	}
@@ -63,9 +62,14 @@ public class GUIItemsManager : MonoBehaviour {
 	}
 	
 	protected virtual void ManagerExited(){
+		meState = eGUI_ITEMS_MANAGER_STATE.Exited;
 	}
 	
+	/// <summary>
+	/// Receives the taps of the items; each manager answers its own items by name.
+	/// </summary>
 	public virtual void OnSelectedEvent(GUIItem item){
+		Debug.Log(name + ": " + item.name);
 	}
 	
 	public void DisableAllButtons(){
