@@ -115,23 +115,6 @@ namespace UnityEngine
 			return m;
 		}
 
-		internal static List<MonoBehaviour> behavioursUnder(GameObject go)
-		{
-			List<MonoBehaviour> lFound = new List<MonoBehaviour>();
-			if (go.activeInHierarchy) lFound.AddRange(go.GetComponentsInChildren<MonoBehaviour>());
-			else
-				foreach (MonoBehaviour b in go.GetComponentsInChildren<MonoBehaviour>(true))
-					if (isUnder(b.gameObject, go)) lFound.Add(b);
-			return lFound;
-		}
-		static bool isUnder(GameObject child, GameObject top)
-		{
-			// Only objects that would become active with top: every object between them is active itself.
-			for (Transform t = child.transform; t != top.transform; t = t.parent)
-				if (!t.gameObject.activeSelf) return false;
-			return true;
-		}
-
 		internal static void destroy(Object obj)
 		{
 			if (ReferenceEquals(obj, null) || obj.mDestroyed || obj.mDestroyPending) return;

@@ -100,7 +100,6 @@ namespace UnityEngine
 		public static float Tan(float f) { return (float)Math.Tan(f); }
 		public static float Exp(float f) { return (float)Math.Exp(f); }
 		public static float Ceil(float f) { return (float)Math.Ceiling(f); }
-		public static float Abs(float f) { return Math.Abs(f); }
 		/// <summary>The engine's rule: below min gives min, else above max gives max, even when max is below min.</summary>
 		public static float Clamp(float value, float min, float max)
 		{
@@ -117,7 +116,6 @@ namespace UnityEngine
 		public static void InitState(int seed) { sRandom = new System.Random(seed); }
 		/// <summary>An int from min up to but not including max.</summary>
 		public static int Range(int min, int max) { return max <= min ? min : sRandom.Next(min, max); }
-		public static float Range(float min, float max) { return min + (float)sRandom.NextDouble() * (max - min); }
 	}
 }
 

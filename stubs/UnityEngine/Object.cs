@@ -85,16 +85,11 @@ namespace UnityEngine
 		{
 			if (value == mActiveSelf) return;
 			bool lWasActive = activeInHierarchy;
-			List<MonoBehaviour> lBehaviours = Engine.behavioursUnder(this);
-			mActiveSelf = value;
 			if (lWasActive && !value)
-			{
-				foreach (MonoBehaviour b in lBehaviours) if (b.enabled) b.call("OnDisable");
-			}
-			else if (!lWasActive && activeInHierarchy)
-			{
-				foreach (MonoBehaviour b in lBehaviours) b.awake();
-			}
+				foreach (MonoBehaviour b in GetComponentsInChildren<MonoBehaviour>()) if (b.enabled) b.call("OnDisable");
+			mActiveSelf = value;
+			if (!lWasActive && activeInHierarchy)
+				foreach (MonoBehaviour b in GetComponentsInChildren<MonoBehaviour>()) b.awake();
 		}
 
 		internal Component addComponent(Type type)
@@ -252,7 +247,6 @@ namespace UnityEngine
 			}
 		}
 		public Transform root { get { return mParent == null ? this : mParent.root; } }
-		public int childCount { get { return mChildren.Count; } }
 		public Transform GetChild(int index) { return mChildren[index]; }
 
 		public Vector3 lossyScale { get { return mParent == null ? localScale : Vector3.Scale(mParent.lossyScale, localScale); } }
