@@ -41,6 +41,7 @@ public class DuckBaseClass : MonoBehaviour
 		for (int i=0; i<duckMoveWavePoints.Length; i++) {
 			float lDelay = Vector3.Distance (lPrevPoint, duckMoveWavePoints [i]) / LevelManager._instances._CurrentTargetSpeed;
 			lActionList [i] = CMoveTo.create (mMovementActionObject, gameObject, duckMoveWavePoints [i], lDelay);
+			lPrevPoint = duckMoveWavePoints [i];
 		}		
 		lActionList[duckMoveWavePoints.Length] = CCallFunc.createCallAfterDelay(mMovementActionObject,new CCallFunc.CallBack(duckReachedDestination),0.2f);
 		lActionList[duckMoveWavePoints.Length+1] = CCallFunc.createCallAfterDelay(mMovementActionObject,new CCallFunc.CallBack(destroyDuck),0.2f);

@@ -156,6 +156,8 @@ public class DucksManager : MonoBehaviour
 	}
 	public void StopAnimation()
 	{
+		if (mArrNormalDucksPool.Count == 0)
+			return;
 		GameObject lDuckObj=(GameObject)mArrNormalDucksPool [0];
 		lDuckObj.transform.GetChild(0).gameObject.GetComponent<Animation>().Play ("idle1");
 	}

@@ -102,7 +102,7 @@ public class GameReviveGUIScript : GUIItemsManager
 			GamePlayScene.Instance.gameOver();
 		}
 		
-		if(item.name == "LowBalanceYesBtn"){
+		else if(item.name == "LowBalanceYesBtn"){
 			//Cant Continue Buy More Coins
 			_screenManager.closeCurrentItemsManager();
 			PopUpScreenManager.Instance.loadPurchgeCoinPupUp();
@@ -110,7 +110,7 @@ public class GameReviveGUIScript : GUIItemsManager
 			GamePlayScene.mInstance.iNextSceenToLoad = 2;//RevivePopUPShow
 		}
 		
-		if(item.name == "LowBalanceNoBtn" || item.name == "backKeySelected"){
+		else if(item.name == "LowBalanceNoBtn" || item.name == "backKeySelected"){
 			
 			//Cant Continue Game Over pop up
 			DisableReviveItems(false);

@@ -299,8 +299,8 @@ public class MainMenuItemsManager : GUIItemsManager
     {
         base.ManagerEntered();
 			
-        this.mMusicsOffButton.SetActive(!SoundEnable);
-        this.mMusicsOnButton.SetActive(SoundEnable);
+        this.mMusicsOffButton.SetActive(!SoundEnable1);
+        this.mMusicsOnButton.SetActive(SoundEnable1);
 
         this.mMusicsOnButton.GetComponent<GUIItemButton>().setDisabled(false);
         this.mMusicsOffButton.GetComponent<GUIItemButton>().setDisabled(false);

@@ -59,6 +59,7 @@ public class MainMenuScene : SceneBase {
 		GUIItem eGUIItem = eGUITag.AddComponent<GUIItem>();
 		eGUITag.name = "backKeySelected";
 		MainMenuItemsManager.Instance.OnSelectedEvent(eGUIItem);
+		Destroy(eGUITag);
 		}
 	}
 }

@@ -81,6 +81,7 @@ public class PopUpScreenManager : ScreenManager {
 		GUIItem eGUIItem = eGUITag.AddComponent<GUIItem>();
 		eGUITag.name = "backKeySelected";
 		mcurGUIItemsManager.OnSelectedEvent(eGUIItem);
+		Destroy(eGUITag);
 	}
 	
 	

@@ -28,6 +28,13 @@ public class HuntTests : Play
 		run("tap PauseButton");
 		Assert.Equal(0, trackersShown());
 		Assert.Null(Engine.lastException);
+
+		Engine.reset();
+		start();
+		LevelManager._instances._level[0]._NumberofDuck = 5;
+		run("tap 3_1_gun_image", "wait 20", "tap PauseButton");
+		Assert.Equal(5, flying().Length);
+		Assert.Null(Engine.lastException);
 	}
 
 	[Fact]

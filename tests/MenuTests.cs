@@ -126,6 +126,10 @@ public class MenuTests : Play
 		run("tap 3_1_gun_image", "wait 3");
 		Assert.Equal(0.6f * 250 / 5, AccelerometerPanning.mInstance.mMovementSpeed, 3);
 		Assert.Equal(11, item<GUITexture>("JoystickBg").gameObject.layer);
+
+		Engine.reset();
+		start(("IsFirstTime", 1), ("IsSoundEnable", 0), ("IsMusicEnable", 1));
+		Assert.Equal(new[] { true, false }, new[] { item<GUIItemButton>("MusicsButtonOn") != null, item<GUIItemButton>("MusicsButtonOff") != null });
 	}
 
 	[Fact]

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -118,6 +119,12 @@ public class PopupTests : Play
 		Assert.Contains("GameRevivePopUp", managers());
 		run("tap YesBtn", "wait 0.5", "tap LowBalanceNoBtn", "wait 1");
 		Assert.Contains("GameOverItemsManager", managers());
+
+		run("tap RestartButton", "wait 3");
+		for(int i = 0; i < 5; i++) shootMiss();
+		string lOutput = run("key Escape", "wait 1");
+		Assert.Single(Regex.Matches(lOutput, "Send_Score"));
+		Assert.Equal("GameOverItemsManager", managers().Last());
 	}
 
 	[Fact]
