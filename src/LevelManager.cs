@@ -1,98 +1,78 @@
 using UnityEngine;
 
 [System.Serializable]
-public class GunLevelManager
+public class Level
 {
-	public enum eZoomType
+	public enum eDeerAnymation
 	{
-		    OneX,    
-	        twoX,
-			FourX
+		walk,    
+	    run  
 	}
-
-	public string _GunName;
-	public int NumberOfBullet;
-	public float GunReloadingTime;
-	public float FireingFrequncy;
-	public int TotalNoOfMagazine;
-	public int MagazinePrice;
-	public int  GunPrice;
-	public GunLevelManager.eZoomType _currenZoomType;
+	public string _levelName;
+	public GameObject[] _target;
+	public float[] _targetCreationPoint;
+	public float[] _targetSpeed;
+	public float _misHitLimit;
+	public int   _levelUpLimit;
+	public int _NumberofDuck;
+	public int _DuckCost;
+	public Level.eDeerAnymation _currenDeerAnymation;
 }
-public class GunLevels : MonoBehaviour
+public class LevelManager : MonoBehaviour 
 {
-	public GunLevelManager[] _level;
-  
-	public string _currentGunName;
-	public float _currentGunMovement;
-	public int _currentNumberOfBullet;
-	public int _CurrentMagazinePrice;
-	public int _CurrentGunPrice;
-	public float _CurrentGunReloadingTime;
-	public float _CurrenFireingFrequncy;
-	public string _sCurrentZoomType;
-	public int _iCurrentZoomType;
-	public int _CurrentTotalNoOfMagazine;
+	public Level[] _level;
 	
-	public static GunLevels _instances;
-	void Start ()
+	public string _currentLevelName;
+	public GameObject _currentTarget;
+	public float  _currentCreationPoint;
+	public float  _CurrentTargetSpeed;
+	public float  _currentmisHitLimit;
+	public int    _currentLevelUpLimit;
+	public int    _targetValue;
+	public int 	  _CurrentNoOfDuck;
+	public int 	  _CurrentDuckCost;
+	
+	public static LevelManager _instances;
+	public int _iCurrentDeerAnimation;
+	public string _sCurrentAnimationType;
+	
+	void Start () 
 	{
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		_instances = this;
 	}
 	
+	
 	void Update () 
 	{
-
+		
 	}
 	
 	public void CurrentLevelData ( int pIlevel)
 	{
-		if(pIlevel<=0)
+		if(pIlevel <= 0)
 			return;
 		else
 			pIlevel--;
 		
-		_currentGunName =_level[pIlevel]._GunName ;
-		_currentNumberOfBullet  = _level[pIlevel].NumberOfBullet ;
-		_CurrentGunReloadingTime = _level[pIlevel].GunReloadingTime ;
-		_CurrenFireingFrequncy = _level[pIlevel].FireingFrequncy;
-		_CurrentMagazinePrice = _level[pIlevel].MagazinePrice;
-		_CurrentGunPrice =   _level[pIlevel].GunPrice ;
+		_currentLevelName = _level[pIlevel]._levelName ;
+		_currentCreationPoint = _level[pIlevel]._targetCreationPoint[Random.Range(0,_level[pIlevel]._targetCreationPoint.Length)];
+		_targetValue = Random.Range (0,_level[pIlevel]._target.Length);
+		_CurrentTargetSpeed = _level[pIlevel]._targetSpeed[Random.Range(0,_level[pIlevel]._targetSpeed.Length)];
+		_currentmisHitLimit = _level[pIlevel]._misHitLimit;
+		_currentLevelUpLimit =  _level[pIlevel]._levelUpLimit;
 		
+		_CurrentNoOfDuck = _level[pIlevel]._NumberofDuck;
+		_CurrentDuckCost = _level[pIlevel]._DuckCost;
 		
-		SetAccrationSpeed();
-		
-		_CurrentTotalNoOfMagazine = _level[pIlevel].TotalNoOfMagazine ;
-		switch(_level[pIlevel]._currenZoomType)
+		switch(_level[pIlevel]._currenDeerAnymation)
 		{
-			case (GunLevelManager.eZoomType.OneX):
-					_sCurrentZoomType = "OneX";
-					_iCurrentZoomType = 1;
+			case (Level.eDeerAnymation.walk):
+					_sCurrentAnimationType = "walk";
 					break;
-			case GunLevelManager.eZoomType.twoX:
-					_sCurrentZoomType = "TwoX";
-					_iCurrentZoomType = 2;
-					break;
-			case GunLevelManager.eZoomType.FourX:
-					_sCurrentZoomType = "FourX";
-					_iCurrentZoomType = 4;
+			case Level.eDeerAnymation.run:
+					_sCurrentAnimationType = "run";
 					break;
 		 }
 	}
-	
-	public void SetAccrationSpeed()
-	{
-		_currentGunMovement  = GameDataManager._instances.GetccelerationBar() * 250;
-	}
-	
-	public int MagazinePricTable(int index)
-	{
-		return _level[index].MagazinePrice;
-	}
-	
-	public int GunPricTable(int index)
-	{
-		return _level[index-1].GunPrice;
-	}
-	
 }
