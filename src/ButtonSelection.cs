@@ -14,7 +14,6 @@ public class ButtonSelection : MonoBehaviour {
 	
 	private int mcounter;
 	// Use this for initialization
-	public ButtonSelection(){}
 	public GUITexture[] _plusButton;
 	void Start () {
 	}

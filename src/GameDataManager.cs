@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 
 // Singleton
@@ -124,9 +123,6 @@ public class GameDataManager : MonoBehaviour
 	
 	
 	public int ControlSelecte=1;
-	
-	static Dictionary <string,int> n;
-	static Dictionary <string,int> o;
 	
 	public void InAppPurchase(eEXTERNAL_REQ_TYPE reqType,string requestedId,string receivedStatus)
 	{

@@ -68,7 +68,7 @@ public class GameDirector : MonoBehaviour {
 	
 	public void loadWithScene(string sceneName){
 		_scene = ((GameObject)Instantiate(getScenePrefab(sceneName) )).GetComponent<SceneBase>();
-		_scene.gameObject.SetActive(true); ;
+		_scene.gameObject.SetActive(true);
 	}
 	
 	public void replaceScene(string sceneName){

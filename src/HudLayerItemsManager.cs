@@ -41,8 +41,6 @@ public class HudLayerItemsManager : GUIItemsManager {
 	
 	private bool isButtonsActive;
 	
-	public HudLayerItemsManager() {}
-	
 	/// <summary>
 	/// Assigned in Start, not Awake, so Instance is null for anything that reads it before this
 	/// object's Start has run.

@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class HudLayerScreenManager : ScreenManager {
 	
-	public HudLayerScreenManager(){}
-	
 	private static HudLayerScreenManager mInstance = null;
 	
 	public static HudLayerScreenManager Instance {

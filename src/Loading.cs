@@ -5,8 +5,6 @@ public class Loading : SceneBase {
 
 	private float WattingTime;
 
-	public Loading(){}
-	
 	void Start () {
 		firstTimeLoad();
 		StartCoroutine (loadGame());

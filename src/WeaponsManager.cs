@@ -74,7 +74,7 @@ public class WeaponsManager : MonoBehaviour
 		//Create the corresponding weapon
 		removeWeapon();
 		
-		mCurrentWeapon = Instantiate(mArrWeaponsPrefabs[(int)weaponOfType] as GameObject) as GameObject;
+		mCurrentWeapon = Instantiate(mArrWeaponsPrefabs[(int)weaponOfType]) as GameObject;
 		// Named after the enum value, e.g. "SavageRifle".
 		mCurrentWeapon.name = weaponOfType.ToString();
 		
