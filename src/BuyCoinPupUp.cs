@@ -88,8 +88,8 @@ public class BuyCoinPupUp : GUIItemsManager {
 	/// add-coin button. The value is reset to 0 afterwards so a later close does not reopen the
 	/// same popup.
 	/// </summary>
-	void mNextSceenToLoad(int a){
-		switch (a){
+	void mNextSceenToLoad(int iNextSceenToLoad){
+		switch (iNextSceenToLoad){
 		//purchge magazine pop up
 		case 1:
 		PopUpScreenManager.Instance.loadPurchgeMagazinePupUp();

@@ -37,7 +37,7 @@ public class DucksManager : MonoBehaviour
 	{
 		mNumberOfDuckInCurrentLevel=0;
 		mNumberOfDuckInCurrentLevel++;
-		createDuck2 ();
+		createDuckNow ();
 	}
 	 
 	public void DeerTextureControl()
@@ -62,7 +62,7 @@ public class DucksManager : MonoBehaviour
 		mCreateDucksDelay = LevelManager._instances._CurrentTargetSpeed;
 	}
 	
-	void createDuck2 ()
+	void createDuckNow ()
 	{	
 		createNormalDuckFromPool ();
 	}
@@ -127,7 +127,7 @@ public class DucksManager : MonoBehaviour
 		normalDuck.transform.GetChild(0).gameObject.layer = 15;
 		normalDuck.transform.GetChild(0).GetChild(1).gameObject.layer = 15;
 		if(LevelManager._instances._currentLevelUpLimit> mkilledDuck) 
-			createDuck2 ();
+			createDuckNow ();
 		
 		if (mArrNormalDucksPool.Count == 5) 
 		{

@@ -45,7 +45,7 @@ public class GameDataManager : MonoBehaviour
 		PlayerPrefs.SetFloat("AccelerationBarXaxis",Xaxis);
 	}
 	
-	public float GetccelerationBar()
+	public float GetAccelerationBar()
 	{
 		return PlayerPrefs.GetFloat("AccelerationBarXaxis");
 	}

@@ -82,7 +82,7 @@ public class GunLevels : MonoBehaviour
 	
 	public void SetAccrationSpeed()
 	{
-		_currentGunMovement  = GameDataManager._instances.GetccelerationBar() * 250;
+		_currentGunMovement  = GameDataManager._instances.GetAccelerationBar() * 250;
 	}
 	
 	public int MagazinePricTable(int index)

@@ -86,7 +86,7 @@ public class MainMenuItemsManager : GUIItemsManager
 	private float oldMousePos;
 	private bool AllowSetting;
 	private float CurrentPosX;
-	private float CurrentYPosY;
+	private float CurrentPosY;
 	public GUITexture[] _bulletButton;
 	public GUIText _TotalCoin;
 	public GUIText[] _TotalMagazine;
@@ -115,7 +115,7 @@ public class MainMenuItemsManager : GUIItemsManager
 			PlayerPrefs.SetInt ("IsSoundEnable", value ? 1 : 0);
 		}
 	}
-	public static bool SoundEnable1
+	public static bool MusicEnable
 	{
 		get
 		{
@@ -189,8 +189,8 @@ public class MainMenuItemsManager : GUIItemsManager
 		mSFXOnBtn.GetComponent<GUIItemButton>().setDisabled(!SoundEnable);
 		mSFXOffBtn.GetComponent<GUIItemButton>().setDisabled(SoundEnable);
 		
-		mMusicsOnButton.GetComponent<GUIItemButton>().setDisabled(!SoundEnable1);
-		mMusicsOffButton.GetComponent<GUIItemButton>().setDisabled(SoundEnable1);
+		mMusicsOnButton.GetComponent<GUIItemButton>().setDisabled(!MusicEnable);
+		mMusicsOffButton.GetComponent<GUIItemButton>().setDisabled(MusicEnable);
 		
 		reloadBestKill();
 		
@@ -204,14 +204,14 @@ public class MainMenuItemsManager : GUIItemsManager
 		_PopUpCamera = mcam.camera;
 		
 		// A stored value of 0 is treated as unset, and the default of 0.4 is saved in its place.
-		if(GameDataManager._instances.GetccelerationBar()==0.0F)
+		if(GameDataManager._instances.GetAccelerationBar()==0.0F)
 		{
 			newMousePos = 0.4f;
 			GameDataManager._instances.SetAccelerationBar(newMousePos);			
 		}
 		else
 		{
-			newMousePos = GameDataManager._instances.GetccelerationBar();			
+			newMousePos = GameDataManager._instances.GetAccelerationBar();			
 		}
 		
 		_gameObject = GameObject.Find("BackGround");
@@ -229,12 +229,12 @@ public class MainMenuItemsManager : GUIItemsManager
 			// Pointer coordinates are normalised to 0..1 of the screen. For example, x = 540 on a
 			// 1080-wide screen gives 0.54.
 			CurrentPosX = (Input.mousePosition.x / mfWidth);
-			CurrentYPosY = (Input.mousePosition.y / mfHeight);
+			CurrentPosY = (Input.mousePosition.y / mfHeight);
 			
 			// The slider moves only while the pointer is held inside the bar's band: 0.18 to 0.33
 			// of the height, and the full width because Start widens the x bounds to 0..1.
 			if(Input.GetMouseButton(0) && CurrentPosX > xLeftBoundry && CurrentPosX < xRightBoundry
-				&& CurrentYPosY >yDownBoundry && CurrentYPosY < yUpBoundry)
+				&& CurrentPosY >yDownBoundry && CurrentPosY < yUpBoundry)
 			{
 				
 
@@ -299,8 +299,8 @@ public class MainMenuItemsManager : GUIItemsManager
     {
         base.ManagerEntered();
 			
-        this.mMusicsOffButton.SetActive(!SoundEnable1);
-        this.mMusicsOnButton.SetActive(SoundEnable1);
+        this.mMusicsOffButton.SetActive(!MusicEnable);
+        this.mMusicsOnButton.SetActive(MusicEnable);
 
         this.mMusicsOnButton.GetComponent<GUIItemButton>().setDisabled(false);
         this.mMusicsOffButton.GetComponent<GUIItemButton>().setDisabled(false);
@@ -747,13 +747,13 @@ public class MainMenuItemsManager : GUIItemsManager
 	}
 	private void toggleBG()
 	{
-		SoundEnable1 = !SoundEnable1;
+		MusicEnable = !MusicEnable;
 
-		this.mMusicsOffButton.SetActive(SoundEnable1);
-		this.mMusicsOnButton.SetActive(!SoundEnable1);
+		this.mMusicsOffButton.SetActive(MusicEnable);
+		this.mMusicsOnButton.SetActive(!MusicEnable);
 
-		this.mMusicsOnButton.GetComponent<GUIItemButton>().setDisabled(SoundEnable1);
-		this.mMusicsOffButton.GetComponent<GUIItemButton>().setDisabled(!SoundEnable1);
+		this.mMusicsOnButton.GetComponent<GUIItemButton>().setDisabled(MusicEnable);
+		this.mMusicsOffButton.GetComponent<GUIItemButton>().setDisabled(!MusicEnable);
 		if(PlayerPrefs.GetInt("IsMusicEnable")==0)
 			PlayerPrefs.SetInt("IsMusicEnable",1);
 		else

@@ -17,7 +17,7 @@ public class WeaponsManager : MonoBehaviour
 		ModernRifle         = 3
 	}
 	
-	int x;
+	int iNoOfMagazine;
 	public Camera mWeaponCamera;
 	public Camera mPlaySceanCamera;
 	public int GunNoInWeaponsManager;
@@ -280,34 +280,34 @@ public class WeaponsManager : MonoBehaviour
 	}
 	
 	 /// <summary>
-	 /// Guns are numbered 1–4; any other number returns the last value read into x.
+	 /// Guns are numbered 1–4; any other number returns the last value read.
 	 /// </summary>
-	 public int GetNoOfMagazineSelectedGun(int a)
+	 public int GetNoOfMagazineSelectedGun(int gunNo)
 	{
-		switch(a)
+		switch(gunNo)
 		{
 		case 1: 
-			x = GameDataManager._instances.GetNoOfMagazine_1();
+			iNoOfMagazine = GameDataManager._instances.GetNoOfMagazine_1();
 			break;
 		case 2: 
-			x = GameDataManager._instances.GetNoOfMagazine_2();
+			iNoOfMagazine = GameDataManager._instances.GetNoOfMagazine_2();
 			break;
 		case 3: 
-			x = GameDataManager._instances.GetNoOfMagazine_3();
+			iNoOfMagazine = GameDataManager._instances.GetNoOfMagazine_3();
 			break;
 		case 4: 
-			x = GameDataManager._instances.GetNoOfMagazine_4();
+			iNoOfMagazine = GameDataManager._instances.GetNoOfMagazine_4();
 			break;
 		}
-		return x;
+		return iNoOfMagazine;
 	}
 	
 	/// <summary>
 	/// Any other gun number is ignored.
 	/// </summary>
-	public void SetNoOfMagazineSelectedGun(int a , int no)
+	public void SetNoOfMagazineSelectedGun(int gunNo , int no)
 	{
-		switch(a)
+		switch(gunNo)
 		{
 		case 1: 
 			GameDataManager._instances.SetNoOfMagazine_1(no);
