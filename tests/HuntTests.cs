@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 12 to 15, 18 and 22 to 24: the hunt itself.
+/// The hunt itself.
 /// </summary>
 public class HuntTests : Play
 {

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 11: the start and the main menu.
+/// The start and the main menu.
 /// </summary>
 public class MenuTests : Play
 {

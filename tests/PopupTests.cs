@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 15 to 17 and 19 to 21: the popups of the hunt, and the per-rifle best kills.
+/// The popups of the hunt, and the per-rifle best kills.
 /// </summary>
 public class PopupTests : Play
 {

@@ -5,7 +5,7 @@ using System.Linq;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Rules that the jobs rest on and that need no scene.
+/// Rules that the game rests on and that need no scene.
 /// </summary>
 public class RuleTests
 {
