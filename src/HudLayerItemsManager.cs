@@ -135,16 +135,16 @@ public class HudLayerItemsManager : GUIItemsManager {
 		
 		// WeaponToLoad values 0 to 3 pick which magazine count to show. Any other value leaves the
 		// magazine text as it is.
-		if(PlayerPrefs.GetInt("WeaponToLoad") == 0){
+		if(PlayerPrefs.GetInt("WeaponToLoad") == (int)WeaponsManager.WeaponTypes.WinchesterRifle){
 			mMagazineRemaingText.text = GameDataManager._instances.GetNoOfMagazine_1() + "";
 		}
-		if(PlayerPrefs.GetInt("WeaponToLoad") == 1){
+		if(PlayerPrefs.GetInt("WeaponToLoad") == (int)WeaponsManager.WeaponTypes.MauserRifle){
 			mMagazineRemaingText.text = GameDataManager._instances.GetNoOfMagazine_2() + "";
 		}
-		if(PlayerPrefs.GetInt("WeaponToLoad") == 2){
+		if(PlayerPrefs.GetInt("WeaponToLoad") == (int)WeaponsManager.WeaponTypes.SavageRifle){
 			mMagazineRemaingText.text = GameDataManager._instances.GetNoOfMagazine_3() + "";
 		}
-		if(PlayerPrefs.GetInt("WeaponToLoad") == 3){
+		if(PlayerPrefs.GetInt("WeaponToLoad") == (int)WeaponsManager.WeaponTypes.ModernRifle){
 			mMagazineRemaingText.text = GameDataManager._instances.GetNoOfMagazine_4() + "";
 		}
 		

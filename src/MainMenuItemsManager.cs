@@ -342,7 +342,7 @@ public class MainMenuItemsManager : GUIItemsManager
 			DisableAllButtons();
 			// WeaponToLoad runs from 0 to 3, while the gun indices used for unlocking run from 1
 			// to 4. Gun 1 has no purchase check.
-			PlayerPrefs.SetInt("WeaponToLoad",0);
+			PlayerPrefs.SetInt("WeaponToLoad",(int)WeaponsManager.WeaponTypes.WinchesterRifle);
 			// Closing this manager ends in ManagerExited, which loads the gameplay scene.
 			this._screenManager.closeCurrentItemsManager();
 		}
@@ -359,7 +359,7 @@ public class MainMenuItemsManager : GUIItemsManager
 			DisableAllButtons();
 			if(isGunEnabled(2))//check for purchase
 			{
-				PlayerPrefs.SetInt("WeaponToLoad",1);
+				PlayerPrefs.SetInt("WeaponToLoad",(int)WeaponsManager.WeaponTypes.MauserRifle);
 				this._screenManager.closeCurrentItemsManager();
 			}
 			else
@@ -380,7 +380,7 @@ public class MainMenuItemsManager : GUIItemsManager
 			DisableAllButtons();
 			if(isGunEnabled(3))
 			{
-				PlayerPrefs.SetInt("WeaponToLoad",2);
+				PlayerPrefs.SetInt("WeaponToLoad",(int)WeaponsManager.WeaponTypes.SavageRifle);
 				this._screenManager.closeCurrentItemsManager();
 			}
 			else
@@ -396,7 +396,7 @@ public class MainMenuItemsManager : GUIItemsManager
 			DisableAllButtons();
 			if(isGunEnabled(4))
 			{
-				PlayerPrefs.SetInt("WeaponToLoad",3);
+				PlayerPrefs.SetInt("WeaponToLoad",(int)WeaponsManager.WeaponTypes.ModernRifle);
 				
 				this._screenManager.closeCurrentItemsManager();
 			}

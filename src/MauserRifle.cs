@@ -18,7 +18,7 @@ public class MauserRifle : WeaponBaseClass {
 	{		
 		GunNo = 2;
 		WeaponsManager.mInstance.GunNoInWeaponsManager = GunNo;
-		GunLevels._instances.CurrentLevelData(2);
+		GunLevels._instances.CurrentLevelData(GunNo);
 		mNoOfBulletsInCatridge = GunLevels._instances._currentNumberOfBullet;
 		mReloadTimeForTheGun = GunLevels._instances._CurrentGunReloadingTime;
 		// An odd SniperCtr divides the panning speed by 5, for slower and finer aiming.

@@ -29,7 +29,7 @@ public class SavageRifle : WeaponBaseClass
 		// GunNo selects magazine store 1–4 and differs from WeaponTypes.SavageRifle, which is 2.
 		GunNo=3;
 		WeaponsManager.mInstance.GunNoInWeaponsManager=GunNo;
-				GunLevels._instances.CurrentLevelData(3);
+				GunLevels._instances.CurrentLevelData(GunNo);
 		mNoOfBulletsInCatridge = GunLevels._instances._currentNumberOfBullet;
 		mReloadTimeForTheGun = GunLevels._instances._CurrentGunReloadingTime;
 

@@ -28,7 +28,7 @@ public class WinchesterRifle : WeaponBaseClass {
 		// GunNo selects magazine store 1–4; WeaponTypes.WinchesterRifle is 0.
 		GunNo=1;
 		WeaponsManager.mInstance.GunNoInWeaponsManager=GunNo;
-		GunLevels._instances.CurrentLevelData(1);
+		GunLevels._instances.CurrentLevelData(GunNo);
 		mNoOfBulletsInCatridge = GunLevels._instances._currentNumberOfBullet;
 		mReloadTimeForTheGun = GunLevels._instances._CurrentGunReloadingTime;
 		
